@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class GetGameObject : MonoBehaviour {
+	public static GameObject go;
+	void Start () {
+	
+	}
+
+	void OnMouseDown(){
+		go = gameObject;
+	}
+}

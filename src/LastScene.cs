@@ -1,0 +1,27 @@
+using UnityEngine;
+using System.Collections;
+
+public class LastScene : MonoBehaviour
+{
+
+    void Start()
+    {
+       GameManager.Instance.b_isRateCall = true;
+        StartCoroutine("RateUsCall");
+    }
+
+    IEnumerator RateUsCall()
+    {
+        yield return new WaitForSeconds(3);
+        FindObjectOfType<RateUSDailouge>().ShowCallOut();
+    }
+    void Update()
+    {
+        if (Input.GetKey(KeyCode.Escape))
+        {
+            Application.LoadLevel(Application.loadedLevel - 1);
+        }
+
+    }
+
+}
