@@ -104,7 +104,7 @@ public class Helper : MonoBehaviour
     #endregion
     #region Sound & Particle
 
-    public void PlaySound(string s_name, float s_time)
+    public void PlaySound(string s_name, float s_time = 0f)
     {
         StartCoroutine(waitforsound(s_name, s_time));
     }
