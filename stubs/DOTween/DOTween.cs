@@ -178,13 +178,7 @@ namespace DG.Tweening
 
         public static Tweener DOMoveX(this Transform target, float endValue, float duration, bool snapping = false)
         {
-            float from = 0;
-            return DOTween.Add(target, target.gameObject, duration, () => from = target.position.x, t =>
-            {
-                Vector3 p = target.position;
-                p.x = from + (endValue - from) * t;
-                target.position = Snap(p, snapping);
-            });
+            return MoveAxis(target, false, false, endValue, duration, snapping);
         }
 
         public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
@@ -196,23 +190,31 @@ namespace DG.Tweening
 
         public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false)
         {
-            float from = 0;
-            return DOTween.Add(target, target.gameObject, duration, () => from = target.localPosition.x, t =>
-            {
-                Vector3 p = target.localPosition;
-                p.x = from + (endValue - from) * t;
-                target.localPosition = Snap(p, snapping);
-            });
+            return MoveAxis(target, true, false, endValue, duration, snapping);
         }
 
         public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
         {
+            return MoveAxis(target, true, true, endValue, duration, snapping);
+        }
+
+        /// <summary>Moves one axis (x, or y when y is set) of the position or the local position.</summary>
+        static Tweener MoveAxis(Transform target, bool local, bool y, float endValue, float duration, bool snapping)
+        {
             float from = 0;
-            return DOTween.Add(target, target.gameObject, duration, () => from = target.localPosition.y, t =>
+            return DOTween.Add(target, target.gameObject, duration, () =>
             {
-                Vector3 p = target.localPosition;
-                p.y = from + (endValue - from) * t;
-                target.localPosition = Snap(p, snapping);
+                Vector3 p = local ? target.localPosition : target.position;
+                from = y ? p.y : p.x;
+            }, t =>
+            {
+                Vector3 p = local ? target.localPosition : target.position;
+                float v = from + (endValue - from) * t;
+                if (y) p.y = v;
+                else p.x = v;
+                p = Snap(p, snapping);
+                if (local) target.localPosition = p;
+                else target.position = p;
             });
         }
 
