@@ -212,7 +212,7 @@ public class Studyroom : MonoBehaviour {
 	IEnumerator locks(){
 		yield return new WaitForSeconds (0.2f);
 		for (int a = 0; a < Sign.Length; a++) {
-			if (PlayerPrefs.GetInt ("lockIcon_kh" + a) == 1) {
+			if (PlayerPrefs.GetInt ("lockIcon_st" + a) == 1) {
 				Sign [a].transform.GetChild (2).GetComponent<tk2dButton> ().enabled = false;
 				Sign [a].transform.GetChild (2).GetComponent<SpriteRenderer> ().enabled = false;
 				Sign [a].transform.GetChild (2).GetComponent<BoxCollider> ().enabled = false;
