@@ -1,6 +1,7 @@
 /*
- * Logs a line for each of the keys factory_1 to factory_5 whose saved value is exactly 1; missing
- * keys read as 0, so nothing is logged for factories never saved.
+ * Logs a line for each of the keys f1 to f5 whose saved value is exactly 1 (SelectionManager sets
+ * them when a factory is first opened); missing keys read as 0, so nothing is logged for factories
+ * never opened.
  */
 using UnityEngine;
 
@@ -9,23 +10,23 @@ public class FactoryController : MonoBehaviour
 	// Use this for initialization
 	void Start () {
 	
-		if(PlayerPrefs.GetInt("factory_1")==1)
+		if(PlayerPrefs.GetInt("f1")==1)
 		{
 			print ("{facctory 1 is now working }");
 		}
-		if(PlayerPrefs.GetInt("factory_2")==1)
+		if(PlayerPrefs.GetInt("f2")==1)
 		{
 			print ("{facctory 2 is now working }");
 		}
-		if(PlayerPrefs.GetInt("factory_3")==1)
+		if(PlayerPrefs.GetInt("f3")==1)
 		{
 			print ("{facctory 3 is now working }");
 		}
-		if(PlayerPrefs.GetInt("factory_4")==1)
+		if(PlayerPrefs.GetInt("f4")==1)
 		{
 			print ("{facctory 4 is now working }");
 		}
-		if(PlayerPrefs.GetInt("factory_5")==1)
+		if(PlayerPrefs.GetInt("f5")==1)
 		{
 			print ("{facctory 5 is now working }");
 		}

@@ -69,8 +69,10 @@ public class iTween
     static void Launch(GameObject target, Kind kind, Hashtable args)
     {
         if (target == null) return;
+        // The new tween takes the turn of the one it replaces: one started anew every frame (Rotation) still moves.
+        iTween old = running.FirstOrDefault(t => t.target == target && t.kind == kind);
         running.RemoveAll(t => t.target == target && t.kind == kind);
-        running.Add(new iTween(target, kind, args));
+        running.Add(new iTween(target, kind, args) { fresh = old == null || old.fresh });
     }
 
     internal static void Clear() { running.Clear(); }
