@@ -496,12 +496,12 @@ public class UIManager : MonoBehaviour {
     }
     void CheckPowerUps(GameObject go)
     {
-        if (PlayerPrefs.GetInt("2x") == 1)
+        if (PlayerPrefs.GetInt("x2") == 1)
         {
             go.transform.GetChild(0).GetChild(0).transform.localScale = new Vector2(0f, 0f);
             go.transform.GetChild(0).GetComponent<tk2dButton>().enabled = true;
         }
-        if (PlayerPrefs.GetInt("4x") == 1)
+        if (PlayerPrefs.GetInt("x4") == 1)
         {
             go.transform.GetChild(1).GetChild(0).transform.localScale = new Vector2(0f, 0f);
             go.transform.GetChild(1).GetComponent<tk2dButton>().enabled = true;
