@@ -319,8 +319,8 @@ public class FactoryFlowTests : GameTest
         GameObject btn = Make("SoundBtn", null, typeof(UButton));
         Make("icon", btn, typeof(Image));
         SoundManager sm = Make("SoundManager", null, typeof(SoundManager)).GetComponent<SoundManager>();
-        sm.soundOn = new Sprite { name = "on" };
-        sm.soundOff = new Sprite { name = "off" };
+        sm.soundOn = Resources.Load<Sprite>("on");
+        sm.soundOff = Resources.Load<Sprite>("off");
         btn.GetComponent<UButton>().onClick.AddListener(sm.mute);
         Player.Frame();
         return sm;

@@ -455,7 +455,7 @@ public class FactoryScreenTests : GameTest
         int[] r = new int[8];
         for (int i = 0; i < 8; i++) r[i] = i % 4 == 0 ? Random.Range(0, 2) : Random.Range(30, 60);
         Random.InitState(1);
-        Sprite[] xxx = { new Sprite { name = "2X" }, new Sprite { name = "4X" } };
+        Sprite[] xxx = { Resources.Load<Sprite>("2X"), Resources.Load<Sprite>("4X") };
         pc.AddComponent<PowerController>().xxx = xxx;
         Player.Frame();
 

@@ -40,6 +40,14 @@ public abstract class GameTest
         return go;
     }
 
+    /// <summary>Clicks a UI Button whose onClick calls target's method with args, as a scene wires it.</summary>
+    protected static void ClickUi(MonoBehaviour target, string method, params object[] args)
+    {
+        GameObject go = Make(method, null, typeof(UnityEngine.UI.Button));
+        go.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => target.GetType().GetMethod(method).Invoke(target, args));
+        Player.Click(go);
+    }
+
     /// <summary>An object with an AudioSource, as the game's named sounds are.</summary>
     protected static AudioSource Sound(string name)
     {

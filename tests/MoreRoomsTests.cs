@@ -61,13 +61,7 @@ public class MoreRoomsTests : GameTest
 
     void Tap(string message) { Player.Click(Button(message, room.gameObject, message)); }
 
-    /// <summary>A UI Button (a list item, or a sign's panel_open) that calls method(i).</summary>
-    void Pick(string method, int i)
-    {
-        var b = Make(method, null, typeof(UnityEngine.UI.Button)).GetComponent<UnityEngine.UI.Button>();
-        b.onClick.AddListener(() => room.GetType().GetMethod(method).Invoke(room, new object[] { i }));
-        Player.Click(b.gameObject);
-    }
+    void Pick(string method, int i) { ClickUi(room, method, i); }
 
     GameObject Lock(int i) { return G(signs[i]).transform.GetChild(2).gameObject; }
 

@@ -21,7 +21,7 @@ public class RoomsTests : GameTest
         foreach (FieldInfo f in typeof(T).GetFields())
         {
             if (f.FieldType == typeof(Sprite[]))
-                f.SetValue(script, Enumerable.Range(0, 4).Select(i => new Sprite { name = f.Name + i }).ToArray());
+                f.SetValue(script, Enumerable.Range(0, 4).Select(i => Resources.Load<Sprite>(f.Name + i)).ToArray());
             if (f.FieldType == typeof(GameObject[]))
                 f.SetValue(script, Enumerable.Range(0, 4).Select(i => Sign("lockIcon_" + lockPrefix + i)).ToArray());
             if (f.FieldType != typeof(GameObject)) continue;
@@ -79,7 +79,7 @@ public class RoomsTests : GameTest
         Assert.False(girl.activeSelf || F(r, "text1").activeSelf);
 
         ParticleSystem sparkle = Fx(n[4]);
-        typeof(T).GetMethod(n[3]).Invoke(r, new object[] { 2 });
+        ClickUi(r, n[3], 2);
         Assert.Contains((Vector2)item.transform.localPosition, new[] { new Vector2(-10, 0), new Vector2(-0.2887959f, 2), new Vector2(10, 0) });
         Assert.False(sign.activeSelf);
         Player.Run(0.55f);
@@ -238,12 +238,12 @@ public class RoomsTests : GameTest
         PlayerPrefs.SetInt("revenue", 300);
         kitchenDec kitchen = Visit<kitchenDec>("kh", "Wall_sign Wall Cab_sign Wall_list wall_sparkle wall_icon4 wall_change4 wall_list", 1.24f, 0.87f, 1, 2);
 
-        kitchen.panel_open(2);
+        ClickUi(kitchen, "panel_open", 2);
         Assert.True(kitchen.cab_panel.activeSelf);
         Assert.False(Col(kitchen.Wall) || Col(kitchen.Frij));
-        kitchen.panel_open(2);
+        ClickUi(kitchen, "panel_open", 2);
         Assert.False(kitchen.cab_panel.activeSelf);
-        kitchen.panel_open(5);
+        ClickUi(kitchen, "panel_open", 5);
         Player.Click(Button("Ok", room, "Ok"));
         Assert.True(Col(kitchen.Wall) && Col(kitchen.Frij));
         Player.Run(0.25f);
@@ -268,7 +268,7 @@ public class RoomsTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("lockIcon_st1"));
 
         GameObject ok = Button("OK", room, "OK");
-        study.panel_open(8);
+        ClickUi(study, "panel_open", 8);
         foreach (string praise in new[] { "amazing (1)", "cool (1)", "perfect_02 (1)", "amazing (1)" })
         {
             AudioSource sound = GameObject.Find(praise).GetComponent<AudioSource>();

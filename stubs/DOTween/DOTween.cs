@@ -62,7 +62,14 @@ namespace DG.Tweening
         {
             apply(t);
             killed = true;
-            onComplete?.Invoke();
+            try
+            {
+                onComplete?.Invoke();
+            }
+            catch (Exception e)
+            {
+                Player.ReportException(e);
+            }
         }
 
         static float Evaluate(Ease ease, float t)
@@ -86,16 +93,19 @@ namespace DG.Tweening
     public static class DOTween
     {
         static readonly List<Tween> tweens = new List<Tween>();
+        static bool ticking;
 
         internal static Tweener Add(object target, GameObject owner, float duration, Action begin, Action<float> apply)
         {
-            Tweener t = new Tweener { target = target, owner = owner, duration = duration, begin = begin, apply = apply };
+            // One made by a script this frame starts at this frame's tick; one made in an OnComplete, at the next.
+            Tweener t = new Tweener { target = target, owner = owner, duration = duration, begin = begin, apply = apply, fresh = !ticking };
             tweens.Add(t);
             return t;
         }
 
         internal static void Tick(float dt)
         {
+            ticking = true;
             foreach (Tween t in tweens.ToList())
             {
                 if (t.killed) continue;
@@ -107,6 +117,7 @@ namespace DG.Tweening
                 if (!t.paused) t.Update(dt);
             }
             tweens.RemoveAll(t => t.killed);
+            ticking = false;
         }
 
         internal static void Clear() { tweens.Clear(); }

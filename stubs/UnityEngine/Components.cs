@@ -9,7 +9,10 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Sprite : Object { }
+    public class Sprite : Object
+    {
+        internal Sprite() { }
+    }
 
     public class Renderer : Component
     {
