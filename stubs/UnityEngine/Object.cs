@@ -26,8 +26,6 @@ namespace UnityEngine
 
         public static bool operator !=(Object a, Object b) { return !(a == b); }
 
-        public static implicit operator bool(Object o) { return o != null; }
-
         public static void Destroy(Object obj)
         {
             if (obj != null) Player.destroyQueue.Add(obj);
