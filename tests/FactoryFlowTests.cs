@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
@@ -27,13 +26,6 @@ public class FactoryFlowTests : GameTest
         for (int i = 1; i <= 5; i++)
             if (Find("factory" + i).GetComponent<BoxCollider>().enabled != on) return false;
         return true;
-    }
-
-    static GameObject UiButton(string name, UnityAction call)
-    {
-        GameObject go = Make(name, null, typeof(UButton));
-        go.GetComponent<UButton>().onClick.AddListener(call);
-        return go;
     }
 
     static SpriteRenderer Sprite(string name, GameObject parent, float x, float y, float alpha = 1)

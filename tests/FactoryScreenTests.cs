@@ -115,9 +115,7 @@ public class FactoryScreenTests : GameTest
 
     void Tap(Action<UIManager> act)
     {
-        GameObject b = Make("button", null, typeof(Button));
-        b.GetComponent<Button>().onClick.AddListener(() => act(ui));
-        Player.Click(b);
+        Player.Click(UiButton("button", () => act(ui)));
         Player.Frame();
     }
 

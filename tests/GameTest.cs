@@ -40,12 +40,18 @@ public abstract class GameTest
         return go;
     }
 
+    /// <summary>A UI Button whose onClick calls call.</summary>
+    protected static GameObject UiButton(string name, UnityEngine.Events.UnityAction call)
+    {
+        GameObject go = Make(name, null, typeof(UnityEngine.UI.Button));
+        go.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(call);
+        return go;
+    }
+
     /// <summary>Clicks a UI Button whose onClick calls target's method with args, as a scene wires it.</summary>
     protected static void ClickUi(MonoBehaviour target, string method, params object[] args)
     {
-        GameObject go = Make(method, null, typeof(UnityEngine.UI.Button));
-        go.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => target.GetType().GetMethod(method).Invoke(target, args));
-        Player.Click(go);
+        Player.Click(UiButton(method, () => target.GetType().GetMethod(method).Invoke(target, args)));
     }
 
     /// <summary>An object with an AudioSource, as the game's named sounds are.</summary>

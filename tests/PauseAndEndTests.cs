@@ -84,8 +84,7 @@ public class PauseAndEndTests : GameTest
         Links_Fun links = Make("Links", null, typeof(Links_Fun)).GetComponent<Links_Fun>();
         links.currentAccount = Links_Fun.SelectAccount.PelroZo_Games;
         GameCtrl ctrl = Make("GameCtrl", null, typeof(GameCtrl)).GetComponent<GameCtrl>();
-        GameObject quit = Make("Quit", null, typeof(UnityEngine.UI.Button));
-        quit.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(ctrl.AdQuit);
+        GameObject quit = UiButton("Quit", ctrl.AdQuit);
 
         Player.Click(pauseBtn);
         Player.Click(Child("rate"));

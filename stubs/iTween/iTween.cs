@@ -42,6 +42,7 @@ public class iTween
     double elapsed;
     bool started, fresh = true, done;
     Vector3[] points;
+    float length;
 
     iTween(GameObject target, Kind kind, Hashtable args)
     {
@@ -148,7 +149,7 @@ public class iTween
             }
             points = new[] { from, to };
         }
-        float length = 0;
+        length = 0;
         for (int i = 1; i < points.Length; i++) length += Vector3.Distance(points[i - 1], points[i]);
         if (Get("speed") != null) time = length / Number("speed", 1);
     }
@@ -186,10 +187,8 @@ public class iTween
     /// <summary>The point at a share of the whole length of the path (a straight line for two points).</summary>
     Vector3 Along(float share)
     {
-        float total = 0;
-        for (int i = 1; i < points.Length; i++) total += Vector3.Distance(points[i - 1], points[i]);
-        if (total <= 0 || points.Length == 2) return Vector3.Lerp(points[0], points[points.Length - 1], share);
-        float want = share * total;
+        if (length <= 0 || points.Length == 2) return Vector3.Lerp(points[0], points[points.Length - 1], share);
+        float want = share * length;
         for (int i = 1; i < points.Length; i++)
         {
             float seg = Vector3.Distance(points[i - 1], points[i]);
