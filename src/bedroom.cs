@@ -72,6 +72,7 @@ public class bedroom : MonoBehaviour {
 	bool wall_done;
 	bool vase_done;
 	bool painting_done;
+	bool final_done;
 
 	public string[] prefnames = new string[]{"bed_icon", "bed_change", 
 		"table_icon", "table_change", "closet_icon", "closet_change", 
@@ -332,12 +333,13 @@ public class bedroom : MonoBehaviour {
 			
 		}
 
-		if(bed_done==true && table_done==true && closet_done==true && lamp_done==true && floor_done==true && clock_done==true && wall_done==true && vase_done==true && painting_done==true)
+		if(bed_done==true && table_done==true && closet_done==true && lamp_done==true && floor_done==true && clock_done==true && wall_done==true && vase_done==true && painting_done==true && final_done==false)
 		{
 
 			GameObject.Find("Final").GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("mind blowing").GetComponent<AudioSource> ().Play ();
 			GameObject.Find("magic").GetComponent<AudioSource>().PlayDelayed(0.2f);
+			final_done=true;
 		}
 		
 	}

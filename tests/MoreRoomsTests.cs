@@ -221,9 +221,14 @@ public class MoreRoomsTests : GameTest
             Assert.False(final.isPlaying || Audio("mind blowing").isPlaying);
             Pick(item + "_change", 1);
         }
+        Audio("mind blowing").clip = AudioClip.Create("mind blowing", 22050, 1, 44100, false);
         Player.Frame();
         Assert.True(final.isPlaying && Audio("mind blowing").isPlaying);
         Assert.Equal("table_list1", G("table2").GetComponent<SpriteRenderer>().sprite.name);
+        Player.Run(0.3f);
+        Assert.True(Audio("magic").isPlaying);
+        Player.Run(0.3f);
+        Assert.False(Audio("mind blowing").isPlaying);
         Assert.Empty(Player.Errors);
     }
 
