@@ -236,7 +236,7 @@ namespace DG.Tweening
                 t => target.localScale = Vector3.Lerp(from, endValue, t));
         }
 
-        /// <summary>Shakes around the start position, vibrato times a second, fading out; ends where it began.</summary>
+        /// <summary>Shakes around the start position: a new random offset every frame, shrinking to nothing; ends where it began.</summary>
         public static Tweener DOShakePosition(this Transform target, float duration, float strength, int vibrato, float randomness, bool snapping = false)
         {
             Vector3 from = Vector3.zero;

@@ -325,7 +325,8 @@ namespace UnityEngine
             {
                 if (!button.enabled) return;
                 EventSystems.EventSystem.current?.SetSelectedGameObject(go);
-                button.onClick.Invoke();
+                try { button.onClick.Invoke(); }
+                catch (Exception e) { ReportException(e); }
                 return;
             }
             Press(go);
