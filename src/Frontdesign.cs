@@ -327,7 +327,7 @@ public class Frontdesign : MonoBehaviour {
 
 	void Update()
 	{
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel("selection");
 		}

@@ -209,7 +209,7 @@ public class GetTruckInfo : MonoBehaviour
             packCcounter = 0;
 
         }
-        part = 10 / (_c);
+        part = 10f / (_c);
         gameObject.transform.parent.GetChild(0).GetChild(1).GetComponent<tk2dTextMesh>().text = (_c - packCcounter).ToString() + " |" + ((((_c * 5) * 10) + (_c + 300)));
 
     }

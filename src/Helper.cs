@@ -87,17 +87,17 @@ public class Helper : MonoBehaviour
     {
         iTween.RotateTo(GameObject.Find(f_name), iTween.Hash("x", rotationX, "y", rotationY, "z", rotationZ,
                                                                            "islocal", isLocal, "time", f_time,
-                                                                           "easetype", easeType, "looptype", loop));
+                                                                           "easetype", easeType.ToString(), "looptype", loop.ToString()));
 
     }
     public void RotateFun(string f_name, bool isLocal, easeType easeType, loopType loop, string rotationXYZ, float angleXYZ, float f_time, float delay)
     {
         iTween.RotateTo(GameObject.Find(f_name), iTween.Hash(rotationXYZ, angleXYZ, "islocal", isLocal, "time", f_time,
-                                                                              "easetype", easeType, "looptype", loop, "delay", delay));
+                                                                              "easetype", easeType.ToString(), "looptype", loop.ToString(), "delay", delay));
     }
     public void RotateFun(string f_name, bool isLocal, easeType easeType, loopType loop, string rotationXYZ, float angleXYZ, int speed)
     {
-        iTween.RotateTo(GameObject.Find(f_name), iTween.Hash(rotationXYZ, angleXYZ, "islocal", isLocal, "time", speed, "easetype", easeType, "looptype", loop));
+        iTween.RotateTo(GameObject.Find(f_name), iTween.Hash(rotationXYZ, angleXYZ, "islocal", isLocal, "time", speed, "easetype", easeType.ToString(), "looptype", loop.ToString()));
 
     }
 

@@ -19,8 +19,21 @@ public class MainMenu : MonoBehaviour
     {
     }
 
+    // The "s_bg" kept alive by the first visit. A later visit loads the scene's own copy again,
+    // which is removed so that one track plays on.
+    static GameObject music;
+
     IEnumerator Start()
     {
+        foreach (AudioSource source in FindObjectsOfType<AudioSource>())
+        {
+            if (music != null && source.gameObject != music && source.name == "s_bg")
+            {
+                DestroyImmediate(source.gameObject);
+            }
+        }
+        music = GameObject.Find("s_bg");
+
         // Keeping "s_bg" across scene loads lets the music carry on into later scenes, which is
         // why the scene-name checks below can find it there.
         DontDestroyOnLoad(GameObject.Find("s_bg"));

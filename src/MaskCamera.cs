@@ -52,9 +52,9 @@ public class MaskCamera : MonoBehaviour
     public float OffsetX;
     public float OffsetY;
     /// <summary>
-    /// Draws the eraser quad at the pointer into the camera's target. After the first frame it also
-    /// draws a joining quad from the last stamp, so fast drags leave a band rather than separate
-    /// dots.
+    /// Draws the eraser quad at the pointer into the camera's target. From the second stamp of a
+    /// stroke on it also draws a joining quad from the last stamp, so fast drags leave a band rather
+    /// than separate dots.
     /// </summary>
     void CutHole(Vector2 imageSize, Vector2 imageLocalPosition)
     {
@@ -92,9 +92,10 @@ public class MaskCamera : MonoBehaviour
             }
             GL.End();
 
-            if (firstFrame == true)
+            if (firstFrame == true || PreviousRect.width == 0)
             {
                 firstFrame = false;
+                PreviousRect = pixelRect;
             }
             else
             {
@@ -169,8 +170,7 @@ public class MaskCamera : MonoBehaviour
         if (firstFrame == true)
         {
             firstFrame = false;
-            // Clears colour to fully transparent once, so the mask starts empty. Because
-            // firstFrame is cleared here, CutHole's joining quad is drawn from the first stamp on.
+            // Clears colour to fully transparent once, so the mask starts empty.
             GL.Clear(false, true, new Color(0, 0, 0, 0));
         }
         if (newHolePosition.HasValue == true)
@@ -182,6 +182,11 @@ public class MaskCamera : MonoBehaviour
             {
                 Debug.LogWarning("CurrentCleaningTools not assigned. It may be Ok, or you need to assign in the script where OnMouseDown is being controlled----Manual Warning Shown by Developer");
             }
+        }
+        else
+        {
+            // With no stamp this frame, the next one starts a new stroke with no joining quad.
+            PreviousRect = new Rect();
         }
     }
 

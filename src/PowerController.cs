@@ -2,7 +2,7 @@
  * Runs a repeating speed-up offer using the "PowerX" object. PowerReward gives it one of the first
  * two sprites in xxx, waits, then moves it to x = 20.07. Tapping calls _powerX, which moves it
  * back to 50.07 and raises Time.timeScale according to the sprite's name. It then restores normal
- * speed and starts the offer cycle again.
+ * speed and starts the offer cycle again. Leaving the scene also restores normal speed.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -21,6 +21,12 @@ public class PowerController : MonoBehaviour
 
     private void Update()
     {
+    }
+
+    // The coroutine that ends a boost goes with the scene, so leaving it ends the boost here.
+    private void OnDestroy()
+    {
+        Time.timeScale = 1;
     }
 
     public void _powerX()

@@ -10,7 +10,7 @@ public class SceneThree : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         
-            if (Input.GetKey(KeyCode.Escape))
+            if (Input.GetKeyDown(KeyCode.Escape))
             {
                 Application.LoadLevel(Application.loadedLevel - 1);
             }

@@ -148,7 +148,7 @@ public class Studyroom : MonoBehaviour {
 					{
 						Book.GetComponent<SpriteRenderer>().sprite= book_list[a];
 						Book.SetActive(true);
-						Debug.Log (table.GetComponent<SpriteRenderer>().sprite.name);
+						Debug.Log (Book.GetComponent<SpriteRenderer>().sprite.name);
 					} 
 				}
 
@@ -229,7 +229,7 @@ public class Studyroom : MonoBehaviour {
 
 	}
 	void Update(){
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Application.LoadLevel("selection");
 		}
 

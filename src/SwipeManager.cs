@@ -42,7 +42,7 @@ public class SwipeManager : MonoBehaviour
 
     public bool IsSwiping(SwipeDirection dir)
     {
-        if (dir == Direction)
+        if ((Direction & dir) == dir)
         {
             return true;
         }

@@ -586,9 +586,9 @@ public class UIManager : MonoBehaviour {
                     GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<coinController>().count = 1;
                     GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<coinController>().coinArray.Add(Random.Range(10, 70) * 5 + (Random.Range(10, 70) + 300));
                     print(GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).name + " ansjdanf");
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetComponent<BoxCollider>().enabled = true;
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetChild(1).transform.localScale = new Vector2(1f, 1f);
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetChild(0).transform.localScale = new Vector2(1f, 1f);
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<BoxCollider>().enabled = true;
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetChild(1).transform.localScale = new Vector2(1f, 1f);
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetChild(0).transform.localScale = new Vector2(1f, 1f);
                 }
             }
             if (SceneManager.GetActiveScene().name == "3_GamePlay_Factory_2")
@@ -635,9 +635,9 @@ public class UIManager : MonoBehaviour {
                     GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<coinController>().count = 1;
                     GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<coinController>().coinArray.Add(Random.Range(10, 70) * 5 * 10 + (Random.Range(10, 70) + 300));
                     print(GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).name + " ansjdanf");
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetComponent<BoxCollider>().enabled = true;
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetChild(1).transform.localScale = new Vector2(1f, 1f);
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetChild(0).transform.localScale = new Vector2(1f, 1f);
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<BoxCollider>().enabled = true;
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetChild(1).transform.localScale = new Vector2(1f, 1f);
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetChild(0).transform.localScale = new Vector2(1f, 1f);
                 }
             }
             if (SceneManager.GetActiveScene().name == "3_GamePlay_Factory_2")
@@ -647,9 +647,9 @@ public class UIManager : MonoBehaviour {
                     GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<coinController>().count = 1;
                     GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<coinController>().coinArray.Add(Random.Range(10, 70) * 5 * 10 + (Random.Range(10, 70) + 300));
                     print(GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).name + " ansjdanf");
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetComponent<BoxCollider>().enabled = true;
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetChild(1).transform.localScale = new Vector2(1f, 1f);
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetChild(0).transform.localScale = new Vector2(1f, 1f);
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<BoxCollider>().enabled = true;
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetChild(1).transform.localScale = new Vector2(1f, 1f);
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetChild(0).transform.localScale = new Vector2(1f, 1f);
                 }
 
             }
@@ -660,9 +660,9 @@ public class UIManager : MonoBehaviour {
                     GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<coinController>().count = 1;
                     GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<coinController>().coinArray.Add(Random.Range(10, 70) * 5 * 10 + (Random.Range(10, 70) + 300));
                     print(GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).name + " ansjdanf");
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetComponent<BoxCollider>().enabled = true;
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetChild(1).transform.localScale = new Vector2(1f, 1f);
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetChild(0).transform.localScale = new Vector2(1f, 1f);
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<BoxCollider>().enabled = true;
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetChild(1).transform.localScale = new Vector2(1f, 1f);
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetChild(0).transform.localScale = new Vector2(1f, 1f);
                 }
             }
             if (SceneManager.GetActiveScene().name == "3_GamePlay_Factory_4")
@@ -672,9 +672,9 @@ public class UIManager : MonoBehaviour {
                     GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<coinController>().count = 1;
                     GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<coinController>().coinArray.Add(Random.Range(10, 70) * 5 * 10 + (Random.Range(10, 70) + 300));
                     print(GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).name + " ansjdanf");
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetComponent<BoxCollider>().enabled = true;
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetChild(1).transform.localScale = new Vector2(1f, 1f);
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetChild(0).transform.localScale = new Vector2(1f, 1f);
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<BoxCollider>().enabled = true;
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetChild(1).transform.localScale = new Vector2(1f, 1f);
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetChild(0).transform.localScale = new Vector2(1f, 1f);
                 }
 
             }
@@ -685,9 +685,9 @@ public class UIManager : MonoBehaviour {
                     GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<coinController>().count = 1;
                     GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<coinController>().coinArray.Add(Random.Range(10, 70) * 5 * 10 + (Random.Range(10, 70) + 300));
                     print(GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).name + " ansjdanf");
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetComponent<BoxCollider>().enabled = true;
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetChild(1).transform.localScale = new Vector2(1f, 1f);
-                    GameObject.Find("UnitController").transform.GetChild(1).GetChild(0).GetChild(0).GetChild(0).transform.localScale = new Vector2(1f, 1f);
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetComponent<BoxCollider>().enabled = true;
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetChild(1).transform.localScale = new Vector2(1f, 1f);
+                    GameObject.Find("UnitController").transform.GetChild(index -1).GetChild(0).GetChild(0).GetChild(0).transform.localScale = new Vector2(1f, 1f);
                 }
             }
         }

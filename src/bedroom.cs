@@ -326,7 +326,7 @@ public class bedroom : MonoBehaviour {
 	}
 	void  Update (){
 
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			
 			Application.LoadLevel ("selection");

@@ -215,7 +215,7 @@ public class drawingroom : MonoBehaviour
 	}
 	void Update ()
 	{	
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel("selection");
 		}
@@ -448,7 +448,7 @@ public class drawingroom : MonoBehaviour
 		Window.GetComponent<SpriteRenderer> ().sprite = window_list [i];
 		PlayerPrefs.SetInt ("window_icon1", 1);
 		PlayerPrefs.SetString ("window_change1", Window.GetComponent<SpriteRenderer> ().sprite.name);
-		Debug.Log (Floor.GetComponent<SpriteRenderer> ().sprite.name);
+		Debug.Log (Window.GetComponent<SpriteRenderer> ().sprite.name);
 		GameObject.Find ("window_sparkle").GetComponent<ParticleSystem> ().Play ();
 		if (Book.GetComponent<SpriteRenderer> ().sprite == null) {
 			Helper.Instance.enable_disable_objects (Book_sign, true, 1.5f);

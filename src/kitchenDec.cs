@@ -131,6 +131,7 @@ public class kitchenDec : MonoBehaviour {
 				for(int i=1;i<frij_list.Length;i++){
 					if(PlayerPrefs.GetString("frij_change")==frij_list[i].name){
 						Frij.GetComponent<SpriteRenderer>().sprite=frij_list[i];
+						GameObject.Find("frij_shado").GetComponent<SpriteRenderer>().sprite=frig_shado[i];
 						Frij.SetActive(true);
 						Debug.Log(Frij.GetComponent<SpriteRenderer>().sprite.name);
 					}
@@ -177,7 +178,7 @@ public class kitchenDec : MonoBehaviour {
 	}
 
 	void Update () {
-		if(Input.GetKey(KeyCode.Escape)){
+		if(Input.GetKeyDown(KeyCode.Escape)){
 			Application.LoadLevel("selection");
 		}
 	}

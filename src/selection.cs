@@ -20,7 +20,7 @@ public class selection : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel ("MainMenu");
 			Destroy(GameObject.Find("bg_sound"));

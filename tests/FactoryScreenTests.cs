@@ -450,8 +450,8 @@ public class FactoryScreenTests : GameTest
         offer.AddComponent<SpriteRenderer>();
         offer.transform.position = new Vector2(50.07f, 0);
         Random.InitState(1);
-        int[] r = new int[8];
-        for (int i = 0; i < 8; i++) r[i] = i % 4 == 0 ? Random.Range(0, 2) : Random.Range(30, 60);
+        int[] r = new int[10];
+        for (int i = 0; i < 10; i++) r[i] = i % 4 == 0 ? Random.Range(0, 2) : Random.Range(30, 60);
         Random.InitState(1);
         Sprite[] xxx = { Resources.Load<Sprite>("2X"), Resources.Load<Sprite>("4X") };
         pc.AddComponent<PowerController>().xxx = xxx;
@@ -476,6 +476,11 @@ public class FactoryScreenTests : GameTest
             Assert.Equal(0f, power.transform.localScale.x);
             Player.Run(r[i + 3]);
         }
+        Player.Run(r[9] + 1.6f);
+        Player.Click(offer);
+        Assert.NotEqual(1f, Time.timeScale);
+        Load("2_selection");
+        Assert.Equal(1f, Time.timeScale);
         Assert.Empty(Player.Errors);
     }
 }

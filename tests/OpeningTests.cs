@@ -67,6 +67,12 @@ public class OpeningTests : GameTest
         Assert.True(music == GameObject.Find("s_bg").GetComponent<AudioSource>());
         Assert.True(music.isPlaying);
         Assert.Null(GameObject.Find("packing_machine"));
+
+        AudioSource kept = music;
+        BuildMainMenu();
+        Player.Frame();
+        Assert.True(music == null);
+        Assert.True(kept == GameObject.Find("s_bg").GetComponent<AudioSource>() && kept.isPlaying);
     }
 
     [Fact]

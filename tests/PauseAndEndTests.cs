@@ -158,6 +158,9 @@ public class PauseAndEndTests : GameTest
         Player.KeyDown(KeyCode.Escape);
         Player.Frame();
         Assert.Equal("b", ActiveScene);
+        Make("Scene", null, scene);
+        Player.Run(0.5f);
+        Assert.Equal("b", ActiveScene);
         Assert.Empty(Player.Errors);
     }
 }

@@ -31,6 +31,11 @@ namespace UnityEngine
             if (obj != null) Player.destroyQueue.Add(obj);
         }
 
+        public static void DestroyImmediate(GameObject obj)
+        {
+            if (obj != null) obj.DestroyNow();
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -45,6 +50,11 @@ namespace UnityEngine
             copy.transform.localEulerAngles = rotation.euler;
             copy.ActivateTree();
             return (T)(Object)copy;
+        }
+
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            return Player.objects.Where(go => !go.destroyed && go.activeInHierarchy).Select(go => go.GetComponent<T>()).Where(c => c != null).ToArray();
         }
 
         public static T FindObjectOfType<T>() where T : Object

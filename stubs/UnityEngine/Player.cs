@@ -26,6 +26,8 @@ namespace UnityEngine
         internal static Vector3 mousePosition;
         internal static bool mouseHeld, mouseDown, mouseUp;
         internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> keysPending = new HashSet<KeyCode>();
         internal static float scroll;
         static bool pressPending, releasePending;
         static GameObject pressTarget, mouseTarget;
@@ -87,6 +89,8 @@ namespace UnityEngine
             pressTarget = mouseTarget = null;
             scroll = scrollPending = 0;
             keys.Clear();
+            keysDown.Clear();
+            keysPending.Clear();
             BuildList.Clear();
             OpenedUrls.Clear();
             AndroidCalls.Clear();
@@ -240,6 +244,9 @@ namespace UnityEngine
         static void Pointer()
         {
             mouseDown = mouseUp = false;
+            keysDown.Clear();
+            keysDown.UnionWith(keysPending);
+            keysPending.Clear();
             scroll = scrollPending;
             scrollPending = 0;
             if (pressPending)
@@ -335,7 +342,11 @@ namespace UnityEngine
             Frame();
         }
 
-        public static void KeyDown(KeyCode key) { keys.Add(key); }
+        /// <summary>Presses a key from the next frame on, until KeyUp; GetKeyDown sees only that frame.</summary>
+        public static void KeyDown(KeyCode key)
+        {
+            if (keys.Add(key)) keysPending.Add(key);
+        }
 
         public static void KeyUp(KeyCode key) { keys.Remove(key); }
 
@@ -361,7 +372,7 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return button == 0 && Player.mouseHeld; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && Player.mouseDown; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && Player.mouseUp; }
-        public static bool GetKey(KeyCode key) { return Player.keys.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return Player.keysDown.Contains(key); }
     }
 
     public enum ScreenOrientation { Portrait, LandscapeLeft }
