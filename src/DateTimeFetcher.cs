@@ -3,14 +3,10 @@
  * time when destroyed, printing both; at 14:37 the stored value is 37, not a running total.
  */
 using UnityEngine;
-using System;
 
 public class DateTimeFetcher : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
-		DateTime epoch = new DateTime (2015,1,1);
-		System.DateTime currenttime = System.DateTime.Now;
-		int minute  = System.DateTime.Now.Minute;
 		PlayerPrefs.SetInt ("current_time",System.DateTime.Now.Minute);
 		print (PlayerPrefs.GetInt ("current_time") + " total_min  on enable");
 		print (PlayerPrefs.GetInt ("time") + " total_min  on disable");
@@ -23,7 +19,6 @@ public class DateTimeFetcher : MonoBehaviour {
 
 	void OnDestroy()
 	{
-		int minute  = System.DateTime.Now.Minute;
 		PlayerPrefs.SetInt ("time",System.DateTime.Now.Minute);
 		print(PlayerPrefs.GetInt ("time")  + " total_min  on disable");
 	}

@@ -34,7 +34,6 @@ public class GetValues : MonoBehaviour
     {
         
         yield return new WaitForSeconds(1f);
-        int value = int.Parse("10");
 
         
         // int.Parse throws if the score text is not a plain integer, and that ends the loop.
