@@ -17,9 +17,9 @@ public class DragController : MonoBehaviour {
 		GameObject.Find("coin_text").GetComponent<Text>().text = PlayerPrefs.GetInt("coin") + "";
 		Helper.Instance.PlaySound("s1",0.3f);
 		Helper.Instance.PlaySound("s2",0.6f);
-		Helper.Instance.PlaySound("s3",0.90000004f);
+		Helper.Instance.PlaySound("s3",0.9f);
 		Helper.Instance.PlaySound("s4",1.2f);
-		Helper.Instance.PlaySound("s5",1.4000001f);
+		Helper.Instance.PlaySound("s5",1.4f);
 
 
 
