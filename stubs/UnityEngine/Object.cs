@@ -54,20 +54,18 @@ namespace UnityEngine
 
         public static T[] FindObjectsOfType<T>() where T : Object
         {
-            return Player.objects.Where(go => !go.destroyed && go.activeInHierarchy).Select(go => go.GetComponent<T>()).Where(c => c != null).ToArray();
+            return Found<T>().ToArray();
         }
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (GameObject go in Player.objects)
-            {
-                if (!go.destroyed && go.activeInHierarchy)
-                {
-                    T c = go.GetComponent<T>();
-                    if (c != null) return c;
-                }
-            }
-            return null;
+            return Found<T>().FirstOrDefault();
+        }
+
+        // The live, active objects' first component of type T, in the order they were made.
+        static IEnumerable<T> Found<T>() where T : Object
+        {
+            return Player.objects.Where(go => !go.destroyed && go.activeInHierarchy).Select(go => go.GetComponent<T>()).Where(c => c != null);
         }
 
         internal Object CloneMembers() { return (Object)MemberwiseClone(); }
